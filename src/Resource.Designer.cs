@@ -134,6 +134,9 @@ namespace BovineHerdRegister
 			// aapt resource value: 0x7f070017
 			public const int breedLabel = 2131165207;
 			
+			// aapt resource value: 0x7f0700b8
+			public const int breedTextView = 2131165368;
+			
 			// aapt resource value: 0x7f0700b6
 			public const int buttonsDummyEdit = 2131165366;
 			
@@ -263,6 +266,9 @@ namespace BovineHerdRegister
 			// aapt resource value: 0x7f070029
 			public const int eartagSurrDamLabel = 2131165225;
 			
+			// aapt resource value: 0x7f0700b9
+			public const int eartagTextView = 2131165369;
+			
 			// aapt resource value: 0x7f07000a
 			public const int eartagUKData = 2131165194;
 			
@@ -298,6 +304,12 @@ namespace BovineHerdRegister
 			
 			// aapt resource value: 0x7f070083
 			public const int eulaFrame = 2131165315;
+			
+			// aapt resource value: 0x7f0700ba
+			public const int eulaLine_1 = 2131165370;
+			
+			// aapt resource value: 0x7f0700bb
+			public const int eulaLine_2 = 2131165371;
 			
 			// aapt resource value: 0x7f070084
 			public const int eulaTitleDisplay = 2131165316;
@@ -548,6 +560,9 @@ namespace BovineHerdRegister
 			// aapt resource value: 0x7f07001c
 			public const int sexRadioGroup = 2131165212;
 			
+			// aapt resource value: 0x7f0700bc
+			public const int sexTextView = 2131165372;
+			
 			// aapt resource value: 0x7f070099
 			public const int showAllRecordsCheck = 2131165337;
 			
@@ -676,6 +691,21 @@ namespace BovineHerdRegister
 			
 			// aapt resource value: 0x7f040008
 			public const int eula = 2130968584;
+			
+			// aapt resource value: 0x7f040009
+			public const int EULA_appVersionNumber = 2130968585;
+			
+			// aapt resource value: 0x7f04000a
+			public const int EULA_text = 2130968586;
+			
+			// aapt resource value: 0x7f04000b
+			public const int EULA_text_line_1 = 2130968587;
+			
+			// aapt resource value: 0x7f04000c
+			public const int EULA_text_line_2 = 2130968588;
+			
+			// aapt resource value: 0x7f04000d
+			public const int EULA_title = 2130968589;
 			
 			// aapt resource value: 0x7f040006
 			public const int load_Ad_On_Create = 2130968582;

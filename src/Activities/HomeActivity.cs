@@ -19,19 +19,19 @@ namespace BovineHerdRegister.Activities
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            SetContentView(Resource.Layout.Home);
+            SetContentView(Resource.Layout.HomeLayout);
 
             //Enable EULA
             EULAClass.Show(this);
 
-            addAnimalNewBorn = FindViewById<Button>(Resource.Id.homeAddAnimalNewBornButton);
+            addAnimalNewBorn = FindViewById<Button>(Resource.Id.addAnimalNewBornButton);
             addAnimalNewBorn.Click += new EventHandler(delegate(object o, EventArgs a)
             {
                 addAnimalNewBorn_Click();
             });
 
 
-            addAnimalMovedOnto = FindViewById<Button>(Resource.Id.homeAddAnimalMovedOntoButton);
+            addAnimalMovedOnto = FindViewById<Button>(Resource.Id.addAnimalMovedOntoButton);
             addAnimalMovedOnto.Click += new EventHandler(delegate(object o, EventArgs a)
             {
                 addAnimalMovedOnto_Click();
@@ -41,31 +41,31 @@ namespace BovineHerdRegister.Activities
             //All to be stored by Destination activty
             intent.SetClass(this, typeof(BeastListActivity));
 
-            deleteAnimalMovedOff = FindViewById<Button>(Resource.Id.homeDeleteAnimalMovedOffButton);
+            deleteAnimalMovedOff = FindViewById<Button>(Resource.Id.deleteAnimalMovedOffButton);
             deleteAnimalMovedOff.Click += new EventHandler(delegate(object o, EventArgs a)
             {
                 deleteAnimalMovedOff_Click();
             });
 
-            viewAnimals = FindViewById<Button>(Resource.Id.homeViewAnimalsButton);
+            viewAnimals = FindViewById<Button>(Resource.Id.viewAnimalsButton);
             viewAnimals.Click += new EventHandler(delegate(object o, EventArgs a)
             {
                 viewAnimals_Click();
             });
 
-            produceCSV = FindViewById<Button>(Resource.Id.homeProduceCSVButton);
+            produceCSV = FindViewById<Button>(Resource.Id.produceCSVButton);
             produceCSV.Click += new EventHandler(delegate(object o, EventArgs a)
             {
                 produceCSV_Click();
             });
 
-            settings = FindViewById<Button>(Resource.Id.homeSettingsButton);
+            settings = FindViewById<Button>(Resource.Id.settingsButton);
             settings.Click += new EventHandler(delegate(object o, EventArgs a)
             {
                 settings_Click();
             });
 
-            feedback = FindViewById<Button>(Resource.Id.homeFeedbackButton);
+            feedback = FindViewById<Button>(Resource.Id.feedbackButton);
             // This text set in code replaces any text given for the button in the layout.
             feedback.Text = "Let us know...";
             feedback.Click += new EventHandler(delegate(object o, EventArgs a)

@@ -4,7 +4,7 @@ using Android.OS;
 using Android.Content;
 using BovineHerdRegister.Classes;
 using BovineHerdRegister.DataModels;
-using BovineHerdRegister.DataRepositories;
+using BovineHerdRegister.DataAccess;
 
 namespace BovineHerdRegister.Activities
 {

@@ -15,11 +15,11 @@ namespace BovineHerdRegister.Classes
 	{
 		public static void RequestAd (Activity activity)
 		{
-			if (activity.GetString (Resource.String.ads_available) == "true") {
-				if (activity.GetString (Resource.String.request_test_ads) == "false") {
-					requestFreshAd (activity.FindViewById (Resource.Id.ad));
+			if (activity.GetString (Resource.String.display_ads) == "true") {
+				if (activity.GetString (Resource.String.testing) == "false") {
+					requestFreshAd (activity.FindViewById (Resource.Id.adView));
 				} else {
-					requestFreshTestAd (activity.FindViewById (Resource.Id.ad));
+					requestFreshTestAd (activity.FindViewById (Resource.Id.adView));
 				}
 			}
 

@@ -9,9 +9,9 @@ using Android.Text;
 using Android.Text.Method;
 using Android.Util;
 using Android.Graphics;
-using BovineHerdRegister.HelperClasses;
+using BovineHerdRegister.Classes;
 using BovineHerdRegister.DataModels;
-using BovineHerdRegister.ActivitiesAndFragments.Activities;
+using BovineHerdRegister.Activities;
 
 namespace BovineHerdRegister.Classes
 {
@@ -271,7 +271,7 @@ namespace BovineHerdRegister.Classes
 			breedsArray                      = activity.Resources.GetStringArray             (Resource.Array.breeds_array);
 			// A custom left-aligned item layout is used for the suggestion rows instead of the
 			// platform default.
-			var breedAdapter                 = new ArrayAdapter<string> (activity, Resource.Layout.btn_spinner_item_left, breedsArray);
+			var breedAdapter                 = new ArrayAdapter<string> (activity, Resource.Layout.BeastBreedListItem, breedsArray);
 			breedAutoComplete.Adapter        = breedAdapter;
 			sexLabel                         = activity.FindViewById<TextView>               (Resource.Id.sexLabel);
 			sexLabel.Text                    += " * ";
@@ -408,7 +408,7 @@ namespace BovineHerdRegister.Classes
 			resetFrame                       = activity.FindViewById<RelativeLayout>         (Resource.Id.resetFrame);
 
             resetButton                      = activity.FindViewById<Button>                 (Resource.Id.resetButton);
-			resetSectionCheckBox             = activity.FindViewById<CheckBox>               (Resource.Id.resetSectionCheckBox);
+			resetSectionCheckBox             = activity.FindViewById<CheckBox>               (Resource.Id.resetSectionCheckbox);
 
             // The checkbox is cleared on every set-up so a reset-section choice from an earlier
             // screen does not carry over.

@@ -46,7 +46,7 @@ namespace BovineHerdRegister.Classes
 				this.activity.Title = "All Animals";
 			}
 			this.activity.SetContentView (Resource.Layout.BeastList);
-			this.cattleListView = activity.FindViewById<ListView> (Resource.Id.cattleList);
+			this.cattleListView = activity.FindViewById<ListView> (Resource.Id.cattleListView);
 		}
 
 		/// <summary>

@@ -17,7 +17,7 @@ namespace BovineHerdRegister.Classes
 				cattleRecord.Eartag_UK = eartagUKEdit.Text;
 				bool validField = false;
 				if (uniqueEartagUK (cattleRecord)) {
-					validField = cattleRecord.ValidEartagUK (silent: true);// no point notifying of failure.  We need unique eartagUK & that's the error message anyway
+					validField = cattleRecord.ValidEartagUK (mandatoryField);// no point notifying of failure.  We need unique eartagUK & that's the error message anyway
 					DisplayItemValidity (validField, eartagUKLabel, suppressError: true);    // already got a green or red colour with leftDrawable anyway
 				} else {
 					Toast.MakeText (activity, "This animal has already been entered.  Please check the eartag number and try again.", ToastLength.Long).Show ();
@@ -40,7 +40,7 @@ namespace BovineHerdRegister.Classes
 			if (cattleRecord.Eartag_RT != eartagRTEdit.Text || ! validField (mandatoryField, "Eartag_RT")) {
 				string currentEartagRT = cattleRecord.Eartag_RT;
 				cattleRecord.Eartag_RT = eartagRTEdit.Text;
-				bool validField = cattleRecord.ValidEartagRT (silent: false);
+				bool validField = cattleRecord.ValidEartagRT (mandatoryField);
 				DisplayItemValidity (validField, eartagRTLabel, suppressError: true);    // already got a green or red colour with leftDrawable anyway
 
 				// Identify Eartag RT as being optionalField for overall validity checking/reporting
@@ -58,7 +58,7 @@ namespace BovineHerdRegister.Classes
 			if (cattleRecord.DOB != dOBData.Text || ! validField (mandatoryField, "DOB")) {
 				string currentDOB = cattleRecord.DOB;
 				cattleRecord.DOB = dOBData.Text;
-				bool validField = cattleRecord.ValidDOB (silent: true);        // no point notifying of failure, field has red button color anyway
+				bool validField = cattleRecord.ValidDOB (mandatoryField);        // no point notifying of failure, field has red button color anyway
 				DisplayItemValidity (validField, dOBButton);
 
 				// Identify DOB as being Mandatory and Invalid field for overall validity checking/reporting
@@ -76,7 +76,7 @@ namespace BovineHerdRegister.Classes
 			if (cattleRecord.Birth_Notified != UtilitiesClass.CheckboxValue (birthNotifyCheckbox.Checked) || ! validField (mandatoryField, "Birth_Notified")) {
 				int currentBirthNotified = cattleRecord.Birth_Notified;
 				cattleRecord.Birth_Notified = UtilitiesClass.CheckboxValue (birthNotifyCheckbox.Checked);
-				bool validField = cattleRecord.ValidBirthNotified (silent: true);       // no point notifying of failure, field has red color anyway
+				bool validField = cattleRecord.ValidBirthNotified (mandatoryField);       // no point notifying of failure, field has red color anyway
 				DisplayItemValidity (validField, birthNotifyLabel);
 
 				// Identify Birth_Notified as being Mandatory and Invalid field for overall validity checking/reporting
@@ -95,7 +95,7 @@ namespace BovineHerdRegister.Classes
 				string currentBreed = cattleRecord.Breed;
 				cattleRecord.Breed = breedAutoComplete.Text;
 				bool validField = false;
-				if (cattleRecord.ValidBreed (silent: true)) {
+				if (cattleRecord.ValidBreed (mandatoryField)) {
 					foreach (string breed in breedsArray) {
 						if (cattleRecord.Breed.IndexOf (UtilitiesClass.ExtractBreedCode (breed)) > - 1 && cattleRecord.Breed.IndexOf (UtilitiesClass.ExtractBreedDesc (breed)) > - 1) {
 							validField = true;
@@ -119,7 +119,7 @@ namespace BovineHerdRegister.Classes
 			if (cattleRecord.Sex != UtilitiesClass.SexFemaleRadioButtonValue (sexFemaleRadioButton.Checked) || ! validField (mandatoryField, "Sex")) {
 				string currentSex = cattleRecord.Sex;
 				cattleRecord.Sex = UtilitiesClass.SexFemaleRadioButtonValue (sexFemaleRadioButton.Checked);
-				bool validField = cattleRecord.ValidSex (silent: true);        // no point notifying of failure as red button indicates error
+				bool validField = cattleRecord.ValidSex (mandatoryField);        // no point notifying of failure as red button indicates error
 				DisplayItemValidity (validField, sexLabel);
 
 				// Identify Sex as being Mandatory and Invalid field for overall validity checking/reporting
@@ -137,7 +137,7 @@ namespace BovineHerdRegister.Classes
 			if (cattleRecord.Sex != UtilitiesClass.SexMaleRadioButtonValue (sexMaleRadioButton.Checked) || ! validField (mandatoryField, "Sex")) {
 				string currentSex = cattleRecord.Sex;
 				cattleRecord.Sex = UtilitiesClass.SexMaleRadioButtonValue (sexMaleRadioButton.Checked);
-				bool validField = cattleRecord.ValidSex (silent: true);        // no point notifying of failure as red button indicates error
+				bool validField = cattleRecord.ValidSex (mandatoryField);        // no point notifying of failure as red button indicates error
 				DisplayItemValidity (validField, sexLabel);
 
 				// Identify Sex as being Mandatory and Invalid field for overall validity checking/reporting
@@ -155,7 +155,7 @@ namespace BovineHerdRegister.Classes
 			if (cattleRecord.Eartag_Dam != eartagDamEdit.Text || ! validField (mandatoryField, "Eartag_Dam")) {
 				string currentEartagDam = cattleRecord.Eartag_Dam;
 				cattleRecord.Eartag_Dam = eartagDamEdit.Text;
-				bool validField = cattleRecord.ValidEartagDam (silent: true);    // no point notifying of failure as red button indicates error
+				bool validField = cattleRecord.ValidEartagDam (mandatoryField);    // no point notifying of failure as red button indicates error
 				DisplayItemValidity (validField, eartagDamLabel, suppressError: true);    // already got a green or red colour with leftDrawable anyway
 
 				// Identify Eartag Dam as being Mandatory and Invalid field for overall validity checking/reporting
@@ -173,7 +173,7 @@ namespace BovineHerdRegister.Classes
 			if (cattleRecord.Eartag_Surr_Dam != eartagSurrDamEdit.Text || ! validField (mandatoryField, "Eartag_Surr_Dam")) {
 				string currentEartagSurrDam = cattleRecord.Eartag_Surr_Dam;
 				cattleRecord.Eartag_Surr_Dam = eartagSurrDamEdit.Text;
-				bool validField = cattleRecord.ValidEartagSurrDam (silent: false);       // want the surrogate dame error message to be shown
+				bool validField = cattleRecord.ValidEartagSurrDam (mandatoryField);       // want the surrogate dame error message to be shown
 				DisplayItemValidity (validField, eartagSurrDamLabel, suppressError: true);    // already got a green or red colour with leftDrawable anyway
 
 				// Identify Eartag SurrDam as being Optional and Invalid field for overall validity checking/reporting
@@ -191,7 +191,7 @@ namespace BovineHerdRegister.Classes
 			if (cattleRecord.Eartag_Sire != eartagSireEdit.Text || ! validField (mandatoryField, "Eartag_Sire")) {
 				string currentEartagSire = cattleRecord.Eartag_Sire;
 				cattleRecord.Eartag_Sire = eartagSireEdit.Text;
-				bool validField = cattleRecord.ValidEartagSire (silent: false);        // want the sire error message to be shown
+				bool validField = cattleRecord.ValidEartagSire (mandatoryField);        // want the sire error message to be shown
 				DisplayItemValidity (validField, eartagSireLabel, suppressError: true);    // already got a green or red colour with leftDrawable anyway
 
 				// Identify Eartag Sire as being Optional and Invalid field for overall validity checking/reporting
@@ -281,7 +281,7 @@ namespace BovineHerdRegister.Classes
 			if (cattleRecord.DOD != dODData.Text || ! validField (mandatoryField, "DOD")) {
 				string currentDOD = cattleRecord.DOD;
 				cattleRecord.DOD = dODData.Text;
-				bool validField = cattleRecord.ValidDOD (silent: false);
+				bool validField = cattleRecord.ValidDOD (mandatoryField);
 				DisplayItemValidity (validField, dODButton);
 
 				// Identify DOD as being Optional and Invalid field for overall validity checking/reporting
@@ -299,7 +299,7 @@ namespace BovineHerdRegister.Classes
 			if (cattleRecord.Moved_Off_Date != movedOffDateData.Text || ! validField (mandatoryField, "Moved_Off_Date")) {
 				string currentMovedOffDate = cattleRecord.Moved_Off_Date;
 				cattleRecord.Moved_Off_Date = movedOffDateData.Text;
-				bool validField = cattleRecord.ValidMovedOffDate (silent: false);      // field has get valid checked against whether DOD has been completed
+				bool validField = cattleRecord.ValidMovedOffDate (mandatoryField);      // field has get valid checked against whether DOD has been completed
 				DisplayItemValidity (validField, movedOffDateButton);
 
 				// Identify Moved Off Date as being Optional and Invalid field for overall validity checking/reporting
@@ -371,7 +371,7 @@ namespace BovineHerdRegister.Classes
 			if (cattleRecord.Notes != notesEdit.Text || ! validField (mandatoryField, "Notes")) {
 				string currentNotes = cattleRecord.Notes;
 				cattleRecord.Notes = notesEdit.Text;
-				bool validField = cattleRecord.ValidNotes (silent: false);
+				bool validField = cattleRecord.ValidNotes (mandatoryField);
 				DisplayItemValidity (validField, notesLabel);
 
 				// Identify Notes as being Optional and Invalid field for overall validity checking/reporting
@@ -397,13 +397,13 @@ namespace BovineHerdRegister.Classes
 		{
 			if (! validItem) {
 				// display Text red
-				displayItem.SetTextAppearance (activity, Resource.Style.Error);
+				displayItem.SetTextAppearance (activity, Resource.Style.dataLabelInvalid);
 				if (! suppressError) {
 					showError (cattleRecord.ErrorMessage ());
 				}
 			} else {
 				// display Text black as valid
-				displayItem.SetTextAppearance (activity, Resource.Style.Normal);
+				displayItem.SetTextAppearance (activity, Resource.Style.dataLabelNormal);
 			}
 		}
 
@@ -411,13 +411,13 @@ namespace BovineHerdRegister.Classes
 		{
 			if (! validItem) {
 				// display Button Text red
-				displayItem.SetTextAppearance (activity, Resource.Style.ErrorButton);
+				displayItem.SetTextAppearance (activity, Resource.Style.buttonLabelInvalid);
 				if (! suppressError) {
 					showError (cattleRecord.ErrorMessage ());
 				}
 			} else {
 				// display Text black as valid
-				displayItem.SetTextAppearance (activity, Resource.Style.NormalButton);
+				displayItem.SetTextAppearance (activity, Resource.Style.buttonLabelNormal);
 			}
 		}
 
@@ -425,13 +425,13 @@ namespace BovineHerdRegister.Classes
 		{
 			if (! validItem) {
 				// display Checkox Text red
-				displayItem.SetTextAppearance (activity, Resource.Style.Error);
+				displayItem.SetTextAppearance (activity, Resource.Style.dataLabelInvalid);
 				if (! suppressError) {
 					showError (cattleRecord.ErrorMessage ());
 				}
 			} else {
 				// display Text black as valid
-				displayItem.SetTextAppearance (activity, Resource.Style.Normal);
+				displayItem.SetTextAppearance (activity, Resource.Style.dataLabelNormal);
 			}
 		}
 
@@ -439,13 +439,13 @@ namespace BovineHerdRegister.Classes
 		{
 			if (! validItem) {
 				// display RadioButton Text red
-				displayItem.SetTextAppearance (activity, Resource.Style.Error);
+				displayItem.SetTextAppearance (activity, Resource.Style.dataLabelInvalid);
 				if (! suppressError) {
 					showError (cattleRecord.ErrorMessage ());
 				}
 			} else {
 				// display Text black as valid
-				displayItem.SetTextAppearance (activity, Resource.Style.Normal);
+				displayItem.SetTextAppearance (activity, Resource.Style.dataLabelNormal);
 			}
 		}
 

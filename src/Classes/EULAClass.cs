@@ -14,7 +14,7 @@ namespace BovineHerdRegister.Classes
 
 		class SubDialog : Dialog
 		{
-			public SubDialog (Activity activity) : base (activity, Resource.Style.dialog)
+			public SubDialog (Activity activity) : base (activity, Resource.Style.CustomDialog)
 			{
 			}
 
@@ -55,7 +55,7 @@ namespace BovineHerdRegister.Classes
 					titleStr += "\n" + termsOfServiceStr + " ";
 				titleStr += appVersionNoStr;
 
-				dialog.SetContentView (Resource.Layout.eula);
+				dialog.SetContentView (Resource.Layout.EULA_UpdatesDialogueLayout);
 				dialog.SetTitle (titleStr);
 				// The dialog is not cancelable, so Back does not close it. Only Yes or No does.
 				dialog.SetCancelable (false);
@@ -68,8 +68,8 @@ namespace BovineHerdRegister.Classes
 				TextView eulaLine_2 = (TextView)dialog.FindViewById (Resource.Id.eulaLine_2);
 				eulaLine_2.SetText (s2, TextView.BufferType.Normal);
 	
-				Button yesButton = (Button)dialog.FindViewById (Resource.Id.buttonEulaYes);
-				Button noButton = (Button)dialog.FindViewById (Resource.Id.buttonEulaNo);
+				Button yesButton = (Button)dialog.FindViewById (Resource.Id.acceptButton);
+				Button noButton = (Button)dialog.FindViewById (Resource.Id.rejectButton);
 
 				yesButton.Click += delegate {
 					setEULA_Acceptance (activity, eulaAcceptanceForVersionPref, true);

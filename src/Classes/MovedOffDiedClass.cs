@@ -9,7 +9,7 @@ using Android.Provider;
 
 using BovineHerdRegister.Classes;
 using BovineHerdRegister.DataModels;
-using BovineHerdRegister.DataRepositories;
+using BovineHerdRegister.DataAccess;
 using BovineHerdRegister.Activities;
 
 namespace BovineHerdRegister.Classes

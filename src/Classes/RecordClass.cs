@@ -154,7 +154,7 @@ namespace BovineHerdRegister.Classes
         {
             // Moving focus here makes the field being edited lose focus. Its FocusChange
             // validation then runs before the validity dictionaries are checked.
-            activity.FindViewById<EditText>(Resource.Id.uniqueIdEdit).RequestFocus();
+            activity.FindViewById<EditText>(Resource.Id.recordDummyEdit).RequestFocus();
 
             // The record is stored only when neither dictionary holds a false entry. Empty
             // dictionaries pass. On failure the screen stays open.
@@ -176,7 +176,7 @@ namespace BovineHerdRegister.Classes
 
         void updateRecordButton_Click()
         {
-            activity.FindViewById<EditText>(Resource.Id.uniqueIdEdit).RequestFocus();
+            activity.FindViewById<EditText>(Resource.Id.recordDummyEdit).RequestFocus();
 
             if (!mandatoryFieldsValidity.ContainsValue(false) & !optionalFieldsValidity.ContainsValue(false))
             {
@@ -204,8 +204,8 @@ namespace BovineHerdRegister.Classes
 
         void showConfirmation()
         {
-            SubDialog dialog = new SubDialog(this.activity);                   //Custom dialog box
-            dialog.SetContentView(Resource.Layout.ConfirmDialogBox);
+            SubDialog dialog = new SubDialog(activity);                   //Custom dialog box
+            dialog.SetContentView(Resource.Layout.ConfirmationLayout);
             // With back disabled, only the yes or no button can close the dialog.
             dialog.SetCancelable(false);                                       //Disable back button
 

@@ -9,7 +9,7 @@ using Android.Provider;
 
 using BovineHerdRegister.Classes;
 using BovineHerdRegister.DataModels;
-using BovineHerdRegister.DataRepositories;
+using BovineHerdRegister.DataAccess;
 using BovineHerdRegister.Activities;
 
 namespace BovineHerdRegister.Classes
@@ -213,7 +213,7 @@ namespace BovineHerdRegister.Classes
 
         private void saveSettingsButton_Click()
         {
-            activity.FindViewById<EditText>(Resource.Id.showAllRecordsCheck).RequestFocus(); // cause a loss of focus on any field with focus
+            activity.FindViewById<EditText>(Resource.Id.buttonsDummyEdit).RequestFocus(); // cause a loss of focus on any field with focus
             // Saving needs every flag in both the mandatory and optional sets to be true. On
             // failure the screen stays open with the entries as typed.
             if (!mandatoryFieldsValidity.ContainsValue(false) & !optionalFieldsValidity.ContainsValue(false))

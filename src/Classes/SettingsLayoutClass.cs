@@ -16,7 +16,7 @@ namespace BovineHerdRegister.Classes
 	public class SettingsLayoutClass
 	{
 		/** Layout - note that 'Studio' only supports file names in lower case, but the project code must not use lower case **/
-		private const int LAYOUT_RES_ID = Resource.Layout.defaultsettings;
+		private const int LAYOUT_RES_ID = Resource.Layout.SettingsLayout;
 
 		/// <summary>
 		/// All state is static, so only one settings screen can be bound at a time and each init
@@ -134,8 +134,7 @@ namespace BovineHerdRegister.Classes
 
 		private static void buttonsInit()
 		{
-			// The frame id differs from the field name, so renaming one will not follow the other.
-			buttonsFrame = activity.FindViewById<RelativeLayout>(Resource.Id.buttonComplete);
+			buttonsFrame = activity.FindViewById<RelativeLayout>(Resource.Id.buttonsFrame);
 			saveSettingsButton = activity.FindViewById<Button>(Resource.Id.saveSettingsButton);
             buttonsFrame.Visibility = Android.Views.ViewStates.Gone;
 		}
@@ -143,7 +142,7 @@ namespace BovineHerdRegister.Classes
 		private static void resetValuesInit()
 		{
 			resetFrame = activity.FindViewById<RelativeLayout>(Resource.Id.resetFrame);
-			resetValuesButton = activity.FindViewById<Button>(Resource.Id.resetDefaultsButton);
+			resetValuesButton = activity.FindViewById<Button>(Resource.Id.resetValuesButton);
 			resetFrame.Visibility = Android.Views.ViewStates.Gone;
 
 		}

@@ -239,7 +239,7 @@ namespace BovineHerdRegister.Classes
 
 			if (validItem == false)
 			{
-				displayItem.SetTextAppearance(activity, Resource.Style.StyleInvalidField);
+				displayItem.SetTextAppearance(activity, Resource.Style.invalidFieldLabelTextView);
 				if (suppressError == false)
 				{
 					// The message comes from the shared cattle record, so it reflects whatever
@@ -249,7 +249,7 @@ namespace BovineHerdRegister.Classes
 			}
 			else
 			{
-				displayItem.SetTextAppearance(activity, Resource.Style.StyleValidField);
+				displayItem.SetTextAppearance(activity, Resource.Style.fieldLabelTextView);
 			}
 		}
 

@@ -213,7 +213,7 @@ namespace BovineHerdRegister.Classes
 			while (emailAddresses.IndexOf (";", locationStart + 1) != -1) {					
 				locationEnd = emailAddresses.IndexOf (";", locationStart + 1);
 
-				emailAddressList.Add (emailAddresses.Substring (locationStart + 1, locationEnd - locationStart));
+				emailAddressList.Add (emailAddresses.Substring (locationStart + 1, locationEnd - locationStart - 1));
 									
 				locationStart = locationEnd;
 			}	
@@ -221,7 +221,7 @@ namespace BovineHerdRegister.Classes
 			return emailAddressList;
 		}
 
-		public static string PadAnimalNumber (string animalNumber, int length)
+		public static string PadAnimalNumber (string animalNumber, int length = DataModels.Cattle.ANIMAL_NUMBER_MAX_LENGTH)
 		{
 			return animalNumber.PadLeft (length, '0');
 		}

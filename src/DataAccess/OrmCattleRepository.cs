@@ -270,7 +270,7 @@ namespace BovineHerdRegister.DataAccess
             using (SQLiteConnection connection = new SQLiteConnection(this.helper.WritableDatabase.Path))
             {
                 // SQLite-net matches the row to delete by the record's primary key.
-                return connection.Delete<Cattle>(cattleRecord);
+                return connection.Delete(cattleRecord);
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using BovineHerdRegister.DataAccess;
 using BovineHerdRegister.Classes;
+using SQLite;
 
 namespace BovineHerdRegister.DataModels
 {
@@ -316,8 +317,8 @@ namespace BovineHerdRegister.DataModels
 
 		public static bool ValidCheckDigit(string checkDigit)
 		{
-			// The length is checked first, so Parse only ever sees a single character.
-			if(checkDigit.Length==CHECK_DIGIT_MAX_LENGTH && Int32.Parse(checkDigit) >= CHECK_DIGIT_MIN_VALUE && Int32.Parse(checkDigit) <= CHECK_DIGIT_MAX_VALUE)
+			// The length and digits are checked first, so Parse only ever sees a single digit.
+			if(checkDigit.Length==CHECK_DIGIT_MAX_LENGTH && Regex.IsMatch(checkDigit, @"\A[0-9]+\Z") && Int32.Parse(checkDigit) >= CHECK_DIGIT_MIN_VALUE && Int32.Parse(checkDigit) <= CHECK_DIGIT_MAX_VALUE)
 			{
 				return true;
 			}
@@ -327,9 +328,9 @@ namespace BovineHerdRegister.DataModels
 		//checks the animal number is within the correct range
 		public static bool ValidAnimalNumber(string animalNumber)
 		{
-			//check the length is the correct maximium length, check the number is
-			//greater than zero and check for digits
-			if(animalNumber.Length==ANIMAL_NUMBER_MAX_LENGTH && Int32.Parse(animalNumber) > 0 && Regex.IsMatch(animalNumber, @"\A[0-9]+\Z"))
+			//check the length is the correct maximium length, check for digits and
+			//check the number is greater than zero
+			if(animalNumber.Length==ANIMAL_NUMBER_MAX_LENGTH && Regex.IsMatch(animalNumber, @"\A[0-9]+\Z") && Int32.Parse(animalNumber) > 0)
 			{
 				return true;
 			}
@@ -558,10 +559,9 @@ namespace BovineHerdRegister.DataModels
 				}
 				return false;
 			}
-			// DOB is parsed without a presence check, so it must already hold a valid date here.
-			// Any non-empty Moved_Onto_Date is parsed as well.
+			// DOB is compared only when it is set. Any non-empty Moved_Onto_Date is parsed.
 			DateTime moveOnto = FormatDateStringToDate(this.Moved_Onto_Date);
-			return (moveOnto >= this.minMovementDate && moveOnto <= DateTime.Today && moveOnto >= FormatDateStringToDate(this.DOB));
+			return (moveOnto >= this.minMovementDate && moveOnto <= DateTime.Today && moveOnto >= (this.notNullDate(this.DOB) ? FormatDateStringToDate(this.DOB) : moveOnto));
 		}
 		
 		public bool ValidMovedOntoFrom(bool mandatoryField=false)
