@@ -36,9 +36,9 @@ namespace AndroidStandIn
 	{
 		public static string DataFolder { get; private set; }
 
-		public static TextWriter Out { get; private set; }
+		public static TextWriter Out { get; private set; } = Console.Out;
 
-		public static TextWriter Err { get; private set; }
+		public static TextWriter Err { get; private set; } = Console.Error;
 
 		public static ResourceTable Resources { get; private set; }
 

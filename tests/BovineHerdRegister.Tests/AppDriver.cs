@@ -46,6 +46,8 @@ namespace BovineHerdRegister.Tests
 
 		public string Text (string id) => ((TextView)Device.Find (id)).Text;
 
+		public string Style (string id) => Host.Resources.StyleName (((TextView)Device.Find (id)).TextAppearance);
+
 		public bool Enabled (string id) => Device.Find (id).Enabled;
 
 		public ICattleRepository Repository => ((BovineHerdRegisterApplication)Host.Application).CattleRepository;
