@@ -60,8 +60,6 @@ namespace Android.App
 
 		public string Title { get; set; }
 
-		public bool IsFinishing { get; internal set; }
-
 		public LayoutInflater LayoutInflater {
 			get { return new LayoutInflater (); }
 		}
@@ -218,14 +216,7 @@ namespace Android.App
 		}
 	}
 
-	public class AlertDialog : Dialog
-	{
-		public AlertDialog (Context context) : base (context)
-		{
-		}
-	}
-
-	public class DatePickerDialog : AlertDialog
+	public class DatePickerDialog : Dialog
 	{
 		readonly EventHandler<DateSetEventArgs> callBack;
 

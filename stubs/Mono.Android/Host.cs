@@ -112,7 +112,6 @@ namespace AndroidStandIn
 		internal static void Finish (Activity activity)
 		{
 			bool wasTop = Top == activity;
-			activity.IsFinishing = true;
 			Stack.Remove (activity);
 			if (wasTop && Top != null)
 				Resume (Top);

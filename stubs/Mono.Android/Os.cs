@@ -47,16 +47,6 @@ namespace Android.Net
 		{
 			return uriString;
 		}
-
-		public override bool Equals (object obj)
-		{
-			return obj is Uri other && other.uriString == uriString;
-		}
-
-		public override int GetHashCode ()
-		{
-			return uriString.GetHashCode ();
-		}
 	}
 }
 

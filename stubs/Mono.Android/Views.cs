@@ -39,17 +39,10 @@ namespace Android.Views
 
 		public class LongClickEventArgs : EventArgs
 		{
-			public bool Handled { get; set; } = true;
 		}
 
 		public class FocusChangeEventArgs : EventArgs
 		{
-			public FocusChangeEventArgs (bool hasFocus)
-			{
-				HasFocus = hasFocus;
-			}
-
-			public bool HasFocus { get; }
 		}
 
 		AndroidStandIn.Window RootWindow {
@@ -87,8 +80,8 @@ namespace Android.Views
 				return true;
 			window.Focused = this;
 			if (old != null)
-				old.FocusChange?.Invoke (old, new FocusChangeEventArgs (false));
-			FocusChange?.Invoke (this, new FocusChangeEventArgs (true));
+				old.FocusChange?.Invoke (old, new FocusChangeEventArgs ());
+			FocusChange?.Invoke (this, new FocusChangeEventArgs ());
 			return true;
 		}
 

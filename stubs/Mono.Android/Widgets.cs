@@ -60,12 +60,6 @@ namespace Android.Widget
 
 		public class CheckedChangeEventArgs : EventArgs
 		{
-			public CheckedChangeEventArgs (bool isChecked)
-			{
-				IsChecked = isChecked;
-			}
-
-			public bool IsChecked { get; }
 		}
 
 		public bool Checked {
@@ -74,7 +68,7 @@ namespace Android.Widget
 				if (isChecked == value)
 					return;
 				isChecked = value;
-				CheckedChange?.Invoke (this, new CheckedChangeEventArgs (value));
+				CheckedChange?.Invoke (this, new CheckedChangeEventArgs ());
 				if (value && Parent is RadioGroup group)
 					group.CheckOnly (this);
 			}
@@ -130,26 +124,17 @@ namespace Android.Widget
 
 		public class ItemClickEventArgs : EventArgs
 		{
-			public ItemClickEventArgs (AdapterView parent, View view, int position, long id)
+			public ItemClickEventArgs (int position)
 			{
-				Parent = parent;
-				View = view;
 				Position = position;
-				Id = id;
 			}
 
-			public AdapterView Parent { get; }
-
-			public View View { get; }
-
 			public int Position { get; }
-
-			public long Id { get; }
 		}
 
 		public bool PerformItemClick (View view, int position, long id)
 		{
-			ItemClick?.Invoke (this, new ItemClickEventArgs (this, view, position, id));
+			ItemClick?.Invoke (this, new ItemClickEventArgs (position));
 			return ItemClick != null;
 		}
 	}
