@@ -121,9 +121,9 @@ namespace BovineHerdRegister.Classes
 		{
 			if (SettingsValuesClass.NextAnimalNumberFormatted != nextNewbornNumberEdit.Text)
 			{
-				// Parsed before any check: empty or non-numeric text throws here rather than
-				// marking the field invalid.
-				int differentValue = int.Parse(nextNewbornNumberEdit.Text);
+				// Empty or non-numeric text reads as 0, which the check below refuses.
+				int differentValue;
+				int.TryParse(nextNewbornNumberEdit.Text, out differentValue);
 
 				// The number must be well formed once padded and strictly above the herd's current
 				// maximum, e.g. with a maximum of 41 only 42 or more is accepted.

@@ -126,6 +126,8 @@ namespace Device
 				return "no edit field " + words [0] + " on this screen";
 			if (!edit.RequestFocus ())
 				return words [0] + " can't take the focus";
+			if (!edit.Enabled)
+				return words [0] + " is disabled";
 			edit.Text = words.Length > 1 ? words [1].Replace ("\\n", "\n") : "";
 			return null;
 		}

@@ -119,9 +119,11 @@ namespace BovineHerdRegister.Tests
 				Assert.Equal ("invalidFieldLabelTextView", app.Style ("checkDigitLabel"));
 				app.Do ("type checkDigitEdit 2", "back").AddNewborn ().Do ("tap settingsButton");
 				Assert.False (app.Enabled ("checkDigitEdit"));
-				app.Do ("type nextNewbornNumberEdit 1", "tap saveSettingsButton");
-				Assert.Equal ("Settings", app.Title);
-				Assert.Equal ("invalidFieldLabelTextView", app.Style ("nextNewbornNumberLabel"));
+				foreach (string number in new[] { "1", "" }) {
+					app.Do ("type nextNewbornNumberEdit " + number, "tap saveSettingsButton");
+					Assert.Equal ("Settings", app.Title);
+					Assert.Equal ("invalidFieldLabelTextView", app.Style ("nextNewbornNumberLabel"));
+				}
 			}
 		}
 	}
