@@ -66,7 +66,7 @@ namespace BovineHerdRegister
                 // delimiters, and the date helpers emit three columns each. A null Sex stays
                 // empty, and any other value than "M" is written as F. Notes must not be null,
                 // because Replace would throw. Notes are wrapped in quotes so commas inside them
-                // stay in one cell.
+                // stay in one cell, and a quote inside them is doubled.
                 data.Append(FormatEartag(item.Eartag_UK, item.Eartag_RT) + delimiter
                     + ExtractDateColumns(item.DOB) + delimiter
                     + FormatYesNo(item.Birth_Notified) + delimiter
@@ -78,7 +78,7 @@ namespace BovineHerdRegister
                     + FormatMoveOff(item.DOD, item.Moved_Off_Date, item.Moved_Off_To, item.Moved_Off_By) + delimiter
                     + FormatYesNo(item.Moved_Onto_Notified) + delimiter
                     + FormatYesNo(item.Moved_Off_Notified) + delimiter
-                    + (char)34 + item.Notes.Replace(System.Environment.NewLine, "; ") + (char)34 + "\n");
+                    + (char)34 + item.Notes.Replace(System.Environment.NewLine, "; ").Replace("\"", "\"\"") + (char)34 + "\n");
             }
 
             return data.ToString();
@@ -217,7 +217,7 @@ namespace BovineHerdRegister
             {
                 str = "Moved from: " + from + "\n" + str;
             }
-            str = (char)34 + str + (char)34;
+            str = (char)34 + str.Replace("\"", "\"\"") + (char)34;
             return str;
         }
 
@@ -271,7 +271,7 @@ namespace BovineHerdRegister
                 // The default empty date gives three empty date columns.
                 strColumns = ExtractDateColumns() + delimiter;
             }
-            return strColumns + (char)34 + str + (char)34;
+            return strColumns + (char)34 + str.Replace("\"", "\"\"") + (char)34;
         }
 
         /// <summary>

@@ -156,7 +156,7 @@ namespace BovineHerdRegister.Activities
                 string emailTemplate = "  ...your thoughts here and hit send.\n\n=========================\nPlease use this email to provide us with any feedback.  We really would like to know what you think.  ALL ideas will be considered.\n\nWe'd also like to hear if the app has helped you in any way.\n\nThanks for your support - the Meadowgate Software Team\n=========================";
                 string[] TO = { "feedback@meadowgate.example" };
                 Intent emailIntent = new Intent(Intent.ActionSend);
-                emailIntent.SetType("plain/text");
+                emailIntent.SetType("text/plain");
                 emailIntent.PutExtra(Intent.ExtraEmail, TO);
                 emailIntent.PutExtra(Intent.ExtraSubject, "Bovine Herd Register - Feedback");
                 emailIntent.PutExtra(Intent.ExtraText, emailTemplate);

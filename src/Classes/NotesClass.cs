@@ -157,11 +157,11 @@ namespace BovineHerdRegister.Classes
             Regex notesPattern;
             bool invalid;
 
-            // The anchors force the whole string to match, despite the lazy +?. Only ASCII
-            // letters, digits, space, punctuation, CR, tab and LF are allowed. For example, "" or
-            // "Calf é" fail, so the placeholder shows. "Calf 3, heifer." passes. Regex.IsMatch
+            // The anchors force the whole string to match, despite the lazy +?. Letters, marks,
+            // digits, space, punctuation, symbols, CR, tab and LF are allowed. For example, ""
+            // fails, so the placeholder shows. "Calf é, £5 + feed." passes. Regex.IsMatch
             // throws on null, so value must be non-null.
-            notesPattern = new Regex(@"\A([A-Z]|[a-z]|[0-9]| |\p{P}|\r|\t|\n)+?\Z");
+            notesPattern = new Regex(@"\A(\p{L}|\p{M}|\p{N}| |\p{P}|\p{S}|\r|\t|\n)+?\Z");
             invalid = !notesPattern.IsMatch(value);
 
             return invalid;

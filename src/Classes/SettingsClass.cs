@@ -91,8 +91,8 @@ namespace BovineHerdRegister.Classes
         
         private void fieldValueValidationInit(DataOpMode dataOpMode)
         {
-            // Every field starts flagged false. Save refuses while any flag is false, so each
-            // field must be validated again before it counts.
+            // Every field starts flagged valid in the optional set (the third argument). Save
+            // refuses only once a field's own check has flagged it false.
             if (dataOpMode == SettingsLayoutClass.DataOpMode.update || dataOpMode == SettingsLayoutClass.DataOpMode.reset)
             {
                 settingsValidation.SetFieldValidity(false, ShowAllRecordsValidityName, true);

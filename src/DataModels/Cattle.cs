@@ -620,14 +620,13 @@ namespace BovineHerdRegister.DataModels
 				return false;
 			}
 			// The move-off date must be no earlier than DOB, DOD if set, and Moved_Onto_Date if
-			// set. The order matters: animalCanLeaveHolding runs only after those checks pass and
-			// replaces the error message, so a later failure of the range check reports the BCMS
-			// text.
+			// set. The order matters: animalCanLeaveHolding runs last, only after the date checks
+			// pass, and replaces the error message with the BCMS text.
 			DateTime movedOff = FormatDateStringToDate(this.Moved_Off_Date);
 			return (movedOff >= FormatDateStringToDate(this.DOB) && 
 					movedOff >= (this.notNullDate(this.DOD) ? FormatDateStringToDate(this.DOD) : FormatDateStringToDate(this.DOB)) && 
-					movedOff >= (this.notNullDate(this.Moved_Onto_Date) ? FormatDateStringToDate(this.Moved_Onto_Date) : FormatDateStringToDate(this.DOB)) && this.animalCanLeaveHolding() && 
-					this.validMovementDate(this.Moved_Off_Date)
+					movedOff >= (this.notNullDate(this.Moved_Onto_Date) ? FormatDateStringToDate(this.Moved_Onto_Date) : FormatDateStringToDate(this.DOB)) && 
+					this.validMovementDate(this.Moved_Off_Date) && this.animalCanLeaveHolding()
 					);
 		}
 		

@@ -145,7 +145,8 @@ namespace BovineHerdRegister.Tests
 		public void Job09_ProduceCsvWritesTheFileAndOpensTheMail ()
 		{
 			using (AppDriver app = new AppDriver ()) {
-				app.AddNewborn ().Do ("tap settingsButton", "type toAddressesEdit a@farm.example; b@farm.example", "type ccAddressesEdit c@farm.example",
+				app.AddNewborn ().Do ("tap viewAnimalsButton", "item 0", "tap updateNotesButton", "type notesEdit Said \"quiet\", calm", "tap updateRecordButton", "back", "back",
+					"tap settingsButton", "type toAddressesEdit a@farm.example; b@farm.example", "type ccAddressesEdit c@farm.example",
 					"tap saveSettingsButton", "tap produceCSVButton");
 				Intent mail = Host.Mail;
 				Assert.Equal (Intent.ActionSend, mail.Action);
@@ -161,6 +162,7 @@ namespace BovineHerdRegister.Tests
 				Assert.StartsWith (",,Date of Birth,", lines [0]);
 				Assert.StartsWith ("EartagUK,EartagRT,Day,Month,Year,", lines [1]);
 				Assert.StartsWith ("UK999999100001,,01,03,2024,Y,HE,F,UK123456100002,,,", lines [2]);
+				Assert.EndsWith (",\"Said \"\"quiet\"\", calm\"", lines [2]);
 				app.Do ("back");
 				Assert.Equal ("Bovine Herd Register", app.Title);
 			}
