@@ -217,6 +217,11 @@ namespace BovineHerdRegister.Classes
 									
 				locationStart = locationEnd;
 			}	
+
+			// The last address needs no closing ';'.
+			if (locationStart + 1 < emailAddresses.Length) {
+				emailAddressList.Add (emailAddresses.Substring (locationStart + 1));
+			}
 			
 			return emailAddressList;
 		}
