@@ -319,7 +319,7 @@ namespace BovineHerdRegister.Classes
                     
                     //Get the focus on the validation as late as possible!!!
                     BeastLayoutClass.eartagUKEdit.FocusChange += (a, c) => animalValidation.EartagUKValidation(true);
-                    BeastLayoutClass.dOBButton.Click += (a, c) => BeastLayoutClass.activity.ShowDialog(0);
+                    BeastLayoutClass.dOBButton.Click += (a, c) => BeastLayoutClass.activity.ShowDialog((int)DateClass.dateDialogIds.DOB_DATE_DIALOG_ID);
                     BeastLayoutClass.birthNotifyCheckbox.CheckedChange += (a, c) => animalValidation.BirthNotifiedValidation(true);
                     BeastLayoutClass.breedAutoComplete.FocusChange += (a, c) => animalValidation.BreedDescValidation(true);
 
@@ -339,7 +339,7 @@ namespace BovineHerdRegister.Classes
                     //Get the focus on the validation as late as possible!!!
                     BeastLayoutClass.eartagUKEdit.FocusChange += (a, c) => animalValidation.EartagUKValidation(true);
                     BeastLayoutClass.eartagRTEdit.FocusChange += (a, c) => animalValidation.EartagRTValidation(false);
-                    BeastLayoutClass.dOBButton.Click += (a, c) => BeastLayoutClass.activity.ShowDialog(0);
+                    BeastLayoutClass.dOBButton.Click += (a, c) => BeastLayoutClass.activity.ShowDialog((int)DateClass.dateDialogIds.DOB_DATE_DIALOG_ID);
                     BeastLayoutClass.birthNotifyCheckbox.CheckedChange += (a, c) => animalValidation.BirthNotifiedValidation(true);
                     BeastLayoutClass.breedAutoComplete.FocusChange += (a, c) => animalValidation.BreedDescValidation(true);
 

@@ -155,17 +155,17 @@ namespace BovineHerdRegister.Classes
             if (dataOpMode == BeastLayoutClass.DataOpMode.add ||
                 dataOpMode == BeastLayoutClass.DataOpMode.update)
             {
-                // Dialog ids 1 and 3 reach the activity's OnCreateDialog. Dialog ids and the
-                // activity-result request codes used below are separate, so sharing 3 does not
-                // clash.
+                // The dialog ids reach the activity's OnCreateDialog. Dialog ids and the
+                // activity-result request codes used below are separate, so sharing a value does
+                // not clash.
                 dODButton.Click += delegate 
                 {
-                    activity.ShowDialog(1);
+                    activity.ShowDialog((int)DateClass.dateDialogIds.DOD_DATE_DIALOG_ID);
                 };
 
                 movedOffDateButton.Click += delegate 
                 {
-                    activity.ShowDialog(3);
+                    activity.ShowDialog((int)DateClass.dateDialogIds.MOVED_OFF_DATE_DIALOG_ID);
                 };
 
                 movedOffToEdit.FocusChange += delegate
@@ -184,8 +184,7 @@ namespace BovineHerdRegister.Classes
                 };
                                 
                 // A long press opens the contact picker over postal addresses. The choice returns
-                // to the activity's OnActivityResult with request code 2 for moved-off-to and 3
-                // for moved-off-by.
+                // to the activity's OnActivityResult with the moved-off request codes.
                 movedOffToEdit.LongClick += delegate
                 {
                     movedOffToContacts_LongClick();
@@ -267,13 +266,13 @@ namespace BovineHerdRegister.Classes
         private void movedOffToContacts_LongClick()
         {
             Intent intent = new Intent(Intent.ActionPick, ContactsContract.CommonDataKinds.StructuredPostal.ContentUri);
-            activity.StartActivityForResult(intent, 2);
+            activity.StartActivityForResult(intent, (int)ContactClass.contactFieldIds.MOVED_OFF_TO);
         }
 
         private void movedOffByContacts_LongClick()
         {
             Intent intent = new Intent(Intent.ActionPick, ContactsContract.CommonDataKinds.StructuredPostal.ContentUri);
-            activity.StartActivityForResult(intent, 3);
+            activity.StartActivityForResult(intent, (int)ContactClass.contactFieldIds.MOVED_OFF_BY);
         }
         
         private void resetButton_Click()
