@@ -78,7 +78,7 @@ namespace BovineHerdRegister
                     + FormatMoveOff(item.DOD, item.Moved_Off_Date, item.Moved_Off_To, item.Moved_Off_By) + delimiter
                     + FormatYesNo(item.Moved_Onto_Notified) + delimiter
                     + FormatYesNo(item.Moved_Off_Notified) + delimiter
-                    + (char)34 + item.Notes.Replace(System.Environment.NewLine, "; ").Replace("\"", "\"\"") + (char)34 + "\n");
+                    + '"' + item.Notes.Replace(System.Environment.NewLine, "; ").Replace("\"", "\"\"") + '"' + "\n");
             }
 
             return data.ToString();
@@ -186,7 +186,7 @@ namespace BovineHerdRegister
         {
             // Only exact 10-character strings are split, for example "05/03/2012" becomes
             // "05,03,2012". Anything else yields two delimiters, which gives three empty columns.
-            if (date.Length == "dd/MM/yyyy".Length)
+            if (date.Length == UtilitiesClass.DISPLAY_DATE_FORMAT.Length)
             {
                 return date.Substring(0, 2) + delimiter + date.Substring(3, 2) + delimiter + date.Substring(6, 4);
             }
@@ -217,7 +217,7 @@ namespace BovineHerdRegister
             {
                 str = "Moved from: " + from + "\n" + str;
             }
-            str = (char)34 + str.Replace("\"", "\"\"") + (char)34;
+            str = '"' + str.Replace("\"", "\"\"") + '"';
             return str;
         }
 
@@ -248,21 +248,21 @@ namespace BovineHerdRegister
 
             }
             //date animal died
-            if (dOD.Length == "dd/MM/yyyy".Length)
+            if (dOD.Length == UtilitiesClass.DISPLAY_DATE_FORMAT.Length)
             {
 
                 // When a death date is present, the date columns hold the death date and the
                 // move-off date appears only in the text.
                 strColumns = ExtractDateColumns(dOD) + delimiter;
                 //date animal moved off
-                if (dOM.Length == "dd/MM/yyyy".Length)
+                if (dOM.Length == UtilitiesClass.DISPLAY_DATE_FORMAT.Length)
                 {
                     str = "Moved off holding on: " + dOM + "\n" + str;
                 }
                 str = "Died on holding.\n" + str;
 
             }
-            else if (dOM.Length == "dd/MM/yyyy".Length)
+            else if (dOM.Length == UtilitiesClass.DISPLAY_DATE_FORMAT.Length)
             {
                 strColumns = ExtractDateColumns(dOM) + delimiter;
             }
@@ -271,7 +271,7 @@ namespace BovineHerdRegister
                 // The default empty date gives three empty date columns.
                 strColumns = ExtractDateColumns() + delimiter;
             }
-            return strColumns + (char)34 + str.Replace("\"", "\"\"") + (char)34;
+            return strColumns + '"' + str.Replace("\"", "\"\"") + '"';
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace BovineHerdRegister
         private string FormatYesNo(int value)
         {
             string yesNo = "N";
-            yesNo = value == 1 ? "Y" : yesNo;
+            yesNo = value == Cattle.TRUE_VALUE ? "Y" : yesNo;
 
             return yesNo;
         }

@@ -35,7 +35,7 @@ namespace BovineHerdRegister.Classes
 		{
 			date = ValidateDate (e);
 
-			dOBData.Text = date.ToString ("dd/MM/yyyy");
+			dOBData.Text = date.ToString (UtilitiesClass.DISPLAY_DATE_FORMAT);
 			dateValidation.DOBValidation (true);
 			date = DateTime.Today;
 		}
@@ -44,7 +44,7 @@ namespace BovineHerdRegister.Classes
 		{
 			date = ValidateDate (e);
 
-			dODData.Text = date.ToString ("dd/MM/yyyy");
+			dODData.Text = date.ToString (UtilitiesClass.DISPLAY_DATE_FORMAT);
 			dateValidation.DODValidation (false);
 			date = DateTime.Today;
 		}
@@ -53,7 +53,7 @@ namespace BovineHerdRegister.Classes
 		{
 			date = ValidateDate (e);
 
-			movedOntoDateData.Text = date.ToString ("dd/MM/yyyy");
+			movedOntoDateData.Text = date.ToString (UtilitiesClass.DISPLAY_DATE_FORMAT);
 			dateValidation.MovedOntoDateValidation (true);
 			date = DateTime.Today;
 		}
@@ -62,7 +62,7 @@ namespace BovineHerdRegister.Classes
 		{
 			date = ValidateDate (e);
 
-			movedOffDateData.Text = date.ToString ("dd/MM/yyyy");
+			movedOffDateData.Text = date.ToString (UtilitiesClass.DISPLAY_DATE_FORMAT);
 			dateValidation.MovedOffDateValidation (false);
 			date = DateTime.Today;
 		}

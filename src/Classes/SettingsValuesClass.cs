@@ -35,7 +35,7 @@ namespace BovineHerdRegister.Classes
 				if (chkDigit > 0) 
 					return chkDigit; 
 				else
-					return 1;
+					return Cattle.CHECK_DIGIT_MIN_VALUE;
 			}
 		}
 
@@ -43,7 +43,7 @@ namespace BovineHerdRegister.Classes
 		{
 			get
 			{
-				return UtilitiesClass.MaxAnimalNumberForHerd(activity) + 1;	
+				return UtilitiesClass.MaxAnimalNumberForHerd(activity) + Cattle.ANIMAL_NUMBER_INCREMENT;	
 			}
 		}
 
@@ -106,7 +106,7 @@ namespace BovineHerdRegister.Classes
 
 				if (dbNextAnimalNumber > 0)
 				{
-					int theNextAnimalNumber = Math.Max(dbNextAnimalNumber + 1, prefs.GetIntPref(nextAnimalNumberPrefName, nextAnimalNumberStart));
+					int theNextAnimalNumber = Math.Max(dbNextAnimalNumber + Cattle.ANIMAL_NUMBER_INCREMENT, prefs.GetIntPref(nextAnimalNumberPrefName, nextAnimalNumberStart));
 					NextAnimalNumber = theNextAnimalNumber;
 					return theNextAnimalNumber;
 				}
@@ -122,7 +122,7 @@ namespace BovineHerdRegister.Classes
 
 				if (dbNextAnimalNumber > 0)
 				{
-					int theNextAnimalNumber = Math.Max(dbNextAnimalNumber + 1, value);
+					int theNextAnimalNumber = Math.Max(dbNextAnimalNumber + Cattle.ANIMAL_NUMBER_INCREMENT, value);
 					prefs.SetIntPref(nextAnimalNumberPrefName, theNextAnimalNumber);
 				}
 				else	
@@ -132,7 +132,7 @@ namespace BovineHerdRegister.Classes
 
 		public static string NextAnimalNumberFormatted
 		{
-			get { return UtilitiesClass.PadAnimalNumber(NextAnimalNumber.ToString(), 5); }
+			get { return UtilitiesClass.PadAnimalNumber(NextAnimalNumber.ToString(), Cattle.ANIMAL_NUMBER_MAX_LENGTH); }
 		}
 
 		public static string NextFullAnimalNumber

@@ -40,32 +40,32 @@ namespace BovineHerdRegister.Classes
 		/// </summary>
 		public static string ExtractCountryCode (string eartag)
 		{
-			if (eartag.Length == 14)
-				return eartag.Substring (0, 2);
+			if (eartag.Length == DataModels.Cattle.EARTAG_MAX_LENGTH)
+				return eartag.Substring (0, DataModels.Cattle.COUNTRY_CODE_MAX_LENGTH);
 			else
 				return "";
 		}
 
 		public static string ExtractHerdNumber (string eartag)
 		{
-			if (eartag.Length == 14)
-				return eartag.Substring (2, 6);
+			if (eartag.Length == DataModels.Cattle.EARTAG_MAX_LENGTH)
+				return eartag.Substring (2, DataModels.Cattle.HERD_NUMBER_MAX_LENGTH);
 			else
 				return "";
 		}
 
 		public static string ExtractCheckDigit (string eartag)
 		{
-			if (eartag.Length == 14)
-				return eartag.Substring (8, 1);
+			if (eartag.Length == DataModels.Cattle.EARTAG_MAX_LENGTH)
+				return eartag.Substring (8, DataModels.Cattle.CHECK_DIGIT_MAX_LENGTH);
 			else
 				return "";
 		}
 
 		public static string ExtractAnimalNumber (string eartag)
 		{
-			if (eartag.Length == 14)
-				return eartag.Substring (9, 5);
+			if (eartag.Length == DataModels.Cattle.EARTAG_MAX_LENGTH)
+				return eartag.Substring (9, DataModels.Cattle.ANIMAL_NUMBER_MAX_LENGTH);
 			else
 				return "";
 		}
@@ -90,10 +90,10 @@ namespace BovineHerdRegister.Classes
 		/// </summary>
 		public static int NextCheckDigit (int currentCheckDigit)
 		{
-			if (currentCheckDigit + 1 <= 7)
-				return currentCheckDigit + 1;
+			if (currentCheckDigit + DataModels.Cattle.CHECK_DIGIT_INCREMENT <= DataModels.Cattle.CHECK_DIGIT_MAX_VALUE)
+				return currentCheckDigit + DataModels.Cattle.CHECK_DIGIT_INCREMENT;
 			else
-				return 1;
+				return DataModels.Cattle.CHECK_DIGIT_MIN_VALUE;
 		}
 
 		public static int CheckDigitForHerd (Activity activity)
@@ -125,15 +125,15 @@ namespace BovineHerdRegister.Classes
 		public static int CheckboxValue (bool checkedParam)
 		{
 			if (checkedParam == false)
-				return 0;
+				return DataModels.Cattle.FALSE_VALUE;
 			else
-				return 1;
+				return DataModels.Cattle.TRUE_VALUE;
 		}
 
 		public static bool CheckboxValue (string checkedParam)
 		{
 			// Only the exact string "1" counts as checked.
-			if (checkedParam == 1.ToString ())
+			if (checkedParam == DataModels.Cattle.TRUE_VALUE.ToString ())
 				return true;
 			else
 				return false;
@@ -141,10 +141,10 @@ namespace BovineHerdRegister.Classes
 
 		public static int CheckboxValueStringToInt (string checkedParam)
 		{
-			if (checkedParam == 1.ToString ())
-				return 1;
+			if (checkedParam == DataModels.Cattle.TRUE_VALUE.ToString ())
+				return DataModels.Cattle.TRUE_VALUE;
 			else
-				return 0;
+				return DataModels.Cattle.FALSE_VALUE;
 		}
 
 		public static bool CheckboxValue (int checkedParam)

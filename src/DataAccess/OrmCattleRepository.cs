@@ -47,7 +47,7 @@ namespace BovineHerdRegister.DataAccess
             {
                 // Moved_Off_Notified is stored as an integer flag. Comparing with 0 keeps only
                 // animals whose move off has not been marked as notified.
-                sqlStatement = @"SELECT * FROM Cattle WHERE Moved_Off_Notified = " + 0;
+                sqlStatement = @"SELECT * FROM Cattle WHERE Moved_Off_Notified = " + Cattle.FALSE_VALUE;
             }
 
             // WritableDatabase is used only for its Path. The query itself runs on a separate
@@ -75,7 +75,7 @@ namespace BovineHerdRegister.DataAccess
             // holding NULL in these columns matches neither clause.
             string clauseNotDied = "LENGTH(DOD) = " + 0;
             string clauseDied = "LENGTH(DOD) > " + 0;
-            string clauseNotMovedOffAndNotReported = "LENGTH(Moved_Off_Date) = 0 AND LENGTH(Moved_Off_To) = 0 AND LENGTH(Moved_Off_By) = 0 AND Moved_Off_Notified = " + 0;
+            string clauseNotMovedOffAndNotReported = "LENGTH(Moved_Off_Date) = 0 AND LENGTH(Moved_Off_To) = 0 AND LENGTH(Moved_Off_By) = 0 AND Moved_Off_Notified = " + Cattle.FALSE_VALUE;
 
             // The two OR branches differ only in the death test. Together they select every row
             // with no move-off details and no notification, dead or alive.
@@ -132,7 +132,7 @@ namespace BovineHerdRegister.DataAccess
                                         select animal.Eartag_UK;
             
             //get minimum animal number: initial value is one above the largest five digit number
-            int minAnimalNumber = int.Parse("".PadLeft(5, '9')) + 1;
+            int minAnimalNumber = int.Parse("".PadLeft(Cattle.ANIMAL_NUMBER_MAX_LENGTH, '9')) + 1;
             int checkDigit = 0;
 
 
@@ -186,7 +186,7 @@ namespace BovineHerdRegister.DataAccess
                                              select int.Parse(UtilitiesClass.ExtractAnimalNumber(animal.Eartag_UK));
 
             //get minimum animal number: initial value is one above the largest five digit number
-            int maxInt = int.Parse("".PadLeft(5, '9')) + 1;
+            int maxInt = int.Parse("".PadLeft(Cattle.ANIMAL_NUMBER_MAX_LENGTH, '9')) + 1;
             // The sentinel is 99999 + 1 = 100000, above any five-digit animal number, so it
             // survives only when no tag matches. For example, tags with animal numbers 00012 and
             // 00007 give 7.

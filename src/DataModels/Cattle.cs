@@ -117,7 +117,7 @@ namespace BovineHerdRegister.DataModels
 			this.Eartag_RT = "";
 			this.DOB = "";
 			this.DOD = "";
-			this.Birth_Notified = 0;
+			this.Birth_Notified = FALSE_VALUE;
 			this.Breed = "";
 			this.Sex = "";
 			this.Eartag_Dam = "";
@@ -126,11 +126,11 @@ namespace BovineHerdRegister.DataModels
 			this.Moved_Onto_Date = "";
 			this.Moved_Onto_From = "";
 			this.Moved_Onto_By = "";
-			this.Moved_Onto_Notified = 0;
+			this.Moved_Onto_Notified = FALSE_VALUE;
 			this.Moved_Off_Date = "";
 			this.Moved_Off_To = "";
 			this.Moved_Off_By = "";
-			this.Moved_Off_Notified = 0;
+			this.Moved_Off_Notified = FALSE_VALUE;
 			this.Notes = "";
 
 			//set the error messages to their default values
