@@ -181,14 +181,14 @@ namespace BovineHerdRegister.Classes
             {
                 // Reset defaults. The next newborn number is not reset and keeps its current
                 // value, while the check digit takes the stored default.
-                showAllRecordsCheck.Checked = true;
-                countryCodeEdit.Text = "UK";
-                herdNumberEdit.Text = "999999";
+                showAllRecordsCheck.Checked = SettingsValuesClass.showAllRecordsDefault;
+                countryCodeEdit.Text = SettingsValuesClass.countryCodeDefault;
+                herdNumberEdit.Text = SettingsValuesClass.HerdNumberDefault;
                 checkDigitEdit.Text = SettingsValuesClass.CheckDigitForHerdDefault.ToString();
                 nextNewbornNumberEdit.Text = SettingsValuesClass.NextAnimalNumberFormatted;
-                toAddressesEdit.Text = "";
-                ccAddressesEdit.Text = "";
-                bccAddressesEdit.Text = "";
+                toAddressesEdit.Text = SettingsValuesClass.emailToAddressesDefault;
+                ccAddressesEdit.Text = SettingsValuesClass.emailCcAddressesDefault;
+                bccAddressesEdit.Text = SettingsValuesClass.emailBccAddressesDefault;
                 
                 // Each RequestFocus takes focus from the previous edit, which fires that edit's
                 // FocusChange validation. Country code goes last so it is left holding focus and

@@ -32,7 +32,7 @@ namespace BovineHerdRegister.Classes
 				// Errors are suppressed here and in every field check, so an invalid field is
 				// shown only by its label style, never by a toast.
 				DisplayItemValidity(showAllRecordsValid, showAllRecordsLabel, true);
-				SetFieldValidity(mandatoryField, "showAllRecords", showAllRecordsValid);
+				SetFieldValidity(mandatoryField, SettingsClass.ShowAllRecordsValidityName, showAllRecordsValid);
 
 				if (showAllRecordsValid == true)
 				{
@@ -54,7 +54,7 @@ namespace BovineHerdRegister.Classes
 				bool countryCodeValid = BovineHerdRegister.DataModels.Cattle.ValidCountryCode(differentValue);
 
 				DisplayItemValidity(countryCodeValid, countryCodeLabel, true);
-				SetFieldValidity(mandatoryField, "countryCode", countryCodeValid);
+				SetFieldValidity(mandatoryField, SettingsClass.CountryCodeValidityName, countryCodeValid);
 
 				if (countryCodeValid == true)
 				{
@@ -75,7 +75,7 @@ namespace BovineHerdRegister.Classes
 				bool herdNumberValid = BovineHerdRegister.DataModels.Cattle.ValidHerdNumber(differentValue);
 
 				DisplayItemValidity(herdNumberValid, herdNumberLabel, true);
-				SetFieldValidity(mandatoryField, "herdNumber", herdNumberValid);
+				SetFieldValidity(mandatoryField, SettingsClass.HerdNumberValidityName, herdNumberValid);
 
 				if (herdNumberValid == true)
 				{
@@ -104,7 +104,7 @@ namespace BovineHerdRegister.Classes
 				bool checkDigitValid = BovineHerdRegister.DataModels.Cattle.ValidCheckDigit(differentValue);
 
 				DisplayItemValidity(checkDigitValid, checkDigitLabel, true);
-				SetFieldValidity(mandatoryField, "checkDigit", checkDigitValid);
+				SetFieldValidity(mandatoryField, SettingsClass.CheckDigitValidityName, checkDigitValid);
 
 				if (checkDigitValid == true)
 				{
@@ -132,7 +132,7 @@ namespace BovineHerdRegister.Classes
 					(differentValue > UtilitiesClass.MaxAnimalNumberForHerd(activity));
 
 				DisplayItemValidity(nextNewbornNumberValid, nextNewbornNumberLabel, true);
-				SetFieldValidity(mandatoryField, "nextNewbornNumber", nextNewbornNumberValid);
+				SetFieldValidity(mandatoryField, SettingsClass.NextNewbornNumberValidityName, nextNewbornNumberValid);
 
 				if (nextNewbornNumberValid == true)
 				{
@@ -160,7 +160,7 @@ namespace BovineHerdRegister.Classes
 				bool toAddressesValid = true;
 
 				DisplayItemValidity(toAddressesValid, toAddressesLabel, true);
-				SetFieldValidity(mandatoryField, "toAddresses", toAddressesValid);
+				SetFieldValidity(mandatoryField, SettingsClass.ToAddressesValidityName, toAddressesValid);
 
 				if (toAddressesValid == true)
 				{
@@ -181,7 +181,7 @@ namespace BovineHerdRegister.Classes
 				bool ccAddressesValid = true;
 
 				DisplayItemValidity(ccAddressesValid, ccAddressesLabel, true);
-				SetFieldValidity(mandatoryField, "ccAddresses", ccAddressesValid);
+				SetFieldValidity(mandatoryField, SettingsClass.CcAddressesValidityName, ccAddressesValid);
 
 				if (ccAddressesValid == true)
 				{
@@ -202,7 +202,7 @@ namespace BovineHerdRegister.Classes
 				bool bccAddressesValid = true;
 
 				DisplayItemValidity(bccAddressesValid, bccAddressesLabel, true);
-				SetFieldValidity(mandatoryField, "bccAddresses", bccAddressesValid);
+				SetFieldValidity(mandatoryField, SettingsClass.BccAddressesValidityName, bccAddressesValid);
 
 				if (bccAddressesValid == true)
 				{
