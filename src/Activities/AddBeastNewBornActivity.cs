@@ -38,7 +38,7 @@ namespace BovineHerdRegister.Activities
 		{
 			base.OnResume ();
 
-			//1..AdMob
+			//open the AdMob banner
 			AdMobClass.RequestAd (this);
 		}
 

@@ -43,7 +43,7 @@ namespace BovineHerdRegister.Activities
 					viewBeast ();
 				}
 
-				//1..AdMob
+				//open the AdMob banner
 				AdMobClass.RequestAd (this);
 			} else {
 				// for instance a back display when there are no Beast records available

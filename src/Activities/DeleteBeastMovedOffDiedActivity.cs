@@ -17,12 +17,12 @@ namespace BovineHerdRegister.Activities
 			BeastLayoutClass.BeastLayoutClassInit(this, this.Intent);
 			var animalClass = new AnimalClass();
 			animalClass.MovedOffDiedViewData();
-			var movedOffY = new MovedOffDiedClass();
-			movedOffY.AddData();
-			var notesClassY = new NotesClass();
-			notesClassY.AddData();
-			var recordClassY = new RecordClass();
-			recordClassY.UpdateData(false);
+			var movedOffDiedClass = new MovedOffDiedClass();
+			movedOffDiedClass.AddData();
+			var notesClass = new NotesClass();
+			notesClass.AddData();
+			var recordClass = new RecordClass();
+			recordClass.UpdateData(false);
 		}
 
 		protected override void OnResume ()

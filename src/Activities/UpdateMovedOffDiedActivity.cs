@@ -18,11 +18,11 @@ namespace BovineHerdRegister.Activities
             // The layout is set up before the two UpdateData calls run.
             BeastLayoutClass.BeastLayoutClassInit(this);
 
-            MovedOffDiedClass movedOffDiedC = new MovedOffDiedClass();
-            movedOffDiedC.UpdateData();
+            MovedOffDiedClass movedOffDiedClass = new MovedOffDiedClass();
+            movedOffDiedClass.UpdateData();
 
-            RecordClass recordC = new RecordClass();
-            recordC.UpdateData(true);
+            RecordClass recordClass = new RecordClass();
+            recordClass.UpdateData(true);
         }
 
         /// <summary>

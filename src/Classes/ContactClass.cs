@@ -38,7 +38,7 @@ namespace BovineHerdRegister.Classes
 					// the address on two lines.
 					address = cursor.GetString (cursor.GetColumnIndex (ContactsContract.CommonDataKinds.Email.InterfaceConsts.Data));
 
-					(movedOntoFromEdit as TextView).Text = name + "\n" + address;
+					movedOntoFromEdit.Text = name + "\n" + address;
 
 					BeastValidationClass validationClass = new BeastValidationClass ();
 					// Moved-onto fields pass true and moved-off fields pass false, the same as the
@@ -56,7 +56,7 @@ namespace BovineHerdRegister.Classes
 					name = cursor.GetString (cursor.GetColumnIndex (ContactsContract.Data.InterfaceConsts.DisplayName));
 					address = cursor.GetString (cursor.GetColumnIndex (ContactsContract.CommonDataKinds.Email.InterfaceConsts.Data));
 
-					(movedOntoByEdit as TextView).Text = name + "\n" + address;
+					movedOntoByEdit.Text = name + "\n" + address;
 
 					BeastValidationClass validationClass = new BeastValidationClass ();
 					validationClass.MovedOntoByValidation (true);
@@ -72,7 +72,7 @@ namespace BovineHerdRegister.Classes
 					name = cursor.GetString (cursor.GetColumnIndex (ContactsContract.Data.InterfaceConsts.DisplayName));
 					address = cursor.GetString (cursor.GetColumnIndex (ContactsContract.CommonDataKinds.Email.InterfaceConsts.Data));
 
-					(movedOffToEdit as TextView).Text = name + "\n" + address;
+					movedOffToEdit.Text = name + "\n" + address;
 
 					BeastValidationClass validationClass = new BeastValidationClass ();
 					validationClass.MovedOffToValidation (false);
@@ -88,7 +88,7 @@ namespace BovineHerdRegister.Classes
 					name = cursor.GetString (cursor.GetColumnIndex (ContactsContract.Data.InterfaceConsts.DisplayName));
 					address = cursor.GetString (cursor.GetColumnIndex (ContactsContract.CommonDataKinds.Email.InterfaceConsts.Data));
 
-					(movedOffByEdit as TextView).Text = name + "\n" + address;
+					movedOffByEdit.Text = name + "\n" + address;
 
 					BeastValidationClass validationClass = new BeastValidationClass ();
 					validationClass.MovedOffByValidation (false);

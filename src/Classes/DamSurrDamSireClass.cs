@@ -192,11 +192,11 @@ namespace BovineHerdRegister.Classes
 			} else if (dataOpMode == DataOpMode.resetValues) {
 				// A newly built Cattle supplies its default values, not the stored record's
 				// values.
-				BovineHerdRegister.DataModels.Cattle databaseCattleRecord = new BovineHerdRegister.DataModels.Cattle ();
+				BovineHerdRegister.DataModels.Cattle cattleRecordDefault = new BovineHerdRegister.DataModels.Cattle ();
 
-				eartagDamEdit.Text = databaseCattleRecord.Eartag_Dam;
-				eartagSurrDamEdit.Text = databaseCattleRecord.Eartag_Surr_Dam;
-				eartagSireEdit.Text = databaseCattleRecord.Eartag_Sire;
+				eartagDamEdit.Text = cattleRecordDefault.Eartag_Dam;
+				eartagSurrDamEdit.Text = cattleRecordDefault.Eartag_Surr_Dam;
+				eartagSireEdit.Text = cattleRecordDefault.Eartag_Sire;
 
 				// Focus moves through each field and ends on the dam. Each move runs the
 				// FocusChange validations attached in fieldEvents.

@@ -85,11 +85,11 @@ namespace BovineHerdRegister.Classes
 					// for this activity; a positive result locks it.
 					checkDigitEdit.Enabled = (UtilitiesClass.CheckDigitForHerd(activity) > 0) ? false : true;
 
-					int indefaultAnimalNumber = SettingsValuesClass.NextAnimalNumberDefault;
+					int defaultAnimalNumber = SettingsValuesClass.NextAnimalNumberDefault;
 					// The edit box shows the padded number while the setting holds the plain int,
 					// so the two differ in form by design.
-					nextNewbornNumberEdit.Text = UtilitiesClass.PadAnimalNumber(indefaultAnimalNumber.ToString());
-					SettingsValuesClass.NextAnimalNumber = indefaultAnimalNumber;
+					nextNewbornNumberEdit.Text = UtilitiesClass.PadAnimalNumber(defaultAnimalNumber.ToString());
+					SettingsValuesClass.NextAnimalNumber = defaultAnimalNumber;
 				}
 			}
 		}

@@ -102,11 +102,11 @@ namespace BovineHerdRegister.Classes
 			// raised to at least the highest recorded number plus one and saved back. With a
 			// recorded maximum of 41 and a stored 30, this returns 42 and stores 42.
 			get { 
-				int dbNextAnimalNumber = UtilitiesClass.MaxAnimalNumberForHerd(activity);
+				int dbMaxAnimalNumber = UtilitiesClass.MaxAnimalNumberForHerd(activity);
 
-				if (dbNextAnimalNumber > 0)
+				if (dbMaxAnimalNumber > 0)
 				{
-					int theNextAnimalNumber = Math.Max(dbNextAnimalNumber + Cattle.ANIMAL_NUMBER_INCREMENT, prefs.GetIntPref(nextAnimalNumberPrefName, nextAnimalNumberStart));
+					int theNextAnimalNumber = Math.Max(dbMaxAnimalNumber + Cattle.ANIMAL_NUMBER_INCREMENT, prefs.GetIntPref(nextAnimalNumberPrefName, nextAnimalNumberStart));
 					NextAnimalNumber = theNextAnimalNumber;
 					return theNextAnimalNumber;
 				}
@@ -118,11 +118,11 @@ namespace BovineHerdRegister.Classes
 			// value is stored as given.
 			set 
 			{ 
-				int dbNextAnimalNumber = UtilitiesClass.MaxAnimalNumberForHerd(activity);
+				int dbMaxAnimalNumber = UtilitiesClass.MaxAnimalNumberForHerd(activity);
 
-				if (dbNextAnimalNumber > 0)
+				if (dbMaxAnimalNumber > 0)
 				{
-					int theNextAnimalNumber = Math.Max(dbNextAnimalNumber + Cattle.ANIMAL_NUMBER_INCREMENT, value);
+					int theNextAnimalNumber = Math.Max(dbMaxAnimalNumber + Cattle.ANIMAL_NUMBER_INCREMENT, value);
 					prefs.SetIntPref(nextAnimalNumberPrefName, theNextAnimalNumber);
 				}
 				else	
